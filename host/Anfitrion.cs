@@ -85,10 +85,11 @@ public static class Anfitrion {
 
 	static void Carrera () {
 		AudioManager audio = new GameObject ("AudioManager").AddComponent<AudioManager> ();
-		// The clip list as the inspector fills it: a blank clip of one second for each sound.
+		// The clip list as the inspector fills it: a blank clip for each sound, with its length.
+		float[] duraciones = { 0.2f, 1, 2, 1.5f };
 		List<AudioClip> clips = new List<AudioClip> ();
-		foreach (string nombre in Enum.GetNames (typeof (AudioManager.TiposAudio))) {
-			clips.Add (new AudioClip (nombre, 1));
+		foreach (AudioManager.TiposAudio tipo in Enum.GetValues (typeof (AudioManager.TiposAudio))) {
+			clips.Add (new AudioClip (tipo.ToString (), duraciones [(int)tipo]));
 		}
 		typeof (AudioManager).GetField ("_listaDeAudioClips", BindingFlags.Instance | BindingFlags.NonPublic).SetValue (audio, clips);
 		new GameObject ("getVariablesScript").AddComponent<getVariablesScript> ();
