@@ -13,7 +13,7 @@ public static class Anfitrion {
 	static readonly string[] escenas = { "Menu", "SeleccionDeReglas", "Scene1" };
 
 	// The buttons of the scene on screen, by name.
-	public static Dictionary<string, Action> botones = new Dictionary<string, Action> ();
+	static Dictionary<string, Action> botones = new Dictionary<string, Action> ();
 
 	static void Main () {
 		// Modulos.txt is read from the working directory.
