@@ -77,7 +77,7 @@ public class PlayerMovement : MonoBehaviour {
 			AudioManager.Instance.SonarClip (AudioManager.TiposAudio.risas);
 			// With no lives left the player stays dead, since alive is never set back.
 			if (lives > 0) {
-				StartCoroutine (Example ());
+				StartCoroutine (Reaparecer ());
 			}
 
 		}
@@ -95,7 +95,7 @@ public class PlayerMovement : MonoBehaviour {
 	/// <summary>
 	/// Respawns the player three seconds after a fall, spending one life.
 	/// </summary>
-	IEnumerator Example()
+	IEnumerator Reaparecer()
 	{
 		yield return new WaitForSeconds (3);
 		lives--;
