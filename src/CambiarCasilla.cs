@@ -26,7 +26,7 @@ public class CambiarCasilla : MonoBehaviour {
 		if (collis) {
 			Debug.Log ("Collision!");
 			if (col.gameObject.tag == "Player") {
-				aux = (GameObject)Instantiate (regla); 
+				aux = Instantiate (regla); 
 				aux.transform.position = transform.position;
 				// The new object takes the tile's position and the tile itself is removed.
 				Destroy (transform.gameObject);

@@ -46,11 +46,11 @@ public class Grid : MonoBehaviour {
 						// About 70 percent of the filled cells become plain tiles and the rest one
 						// of four special tiles.
 						if (rand > 0.3) {
-							aux = (GameObject)Instantiate (casillas [0]);
+							aux = Instantiate (casillas [0]);
 							aux.transform.position =  new Vector3 (j * size, 0, (i + palto*5) * size);
 						} else {
 							int rand2=Random.Range(0,4);
-							aux = (GameObject)Instantiate (casillas [rand2+1]);
+							aux = Instantiate (casillas [rand2+1]);
 							// Special tile prefabs must carry CambiarCasilla, or this call fails.
 							aux.GetComponent<CambiarCasilla>().regla=reglas[myreglas[rand2]-1];
 							aux.transform.position =  new Vector3 (j * size, 0, (i +palto*5) * size);
@@ -65,14 +65,14 @@ public class Grid : MonoBehaviour {
 					if (matrix [randint*5 + i, j] == '1') {
 						rand = Random.Range (0f, 1f);
 						if (rand > 0.3) {
-							aux = (GameObject)Instantiate (casillas [0]);
+							aux = Instantiate (casillas [0]);
 							// The second pattern is offset by 5 tiles in x to sit beside the
 							// first.
 							aux.transform.position =  new Vector3 ((5 + j) * size, 0, (i + palto*5) * size);
 						} else {
 							int rand2=Random.Range(0,4);
 							
-							aux = (GameObject)Instantiate (casillas [rand2+1]);
+							aux = Instantiate (casillas [rand2+1]);
 							aux.GetComponent<CambiarCasilla>().regla=reglas[myreglas[rand2]-1];
 							aux.transform.position =  new Vector3 ((5 + j) * size, 0, (i +palto*5) * size);
 

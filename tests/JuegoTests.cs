@@ -32,7 +32,7 @@ public class JuegoTests {
 	}
 
 	static GameObject Regla (int indice, Vector3 lugar) {
-		GameObject regla = (GameObject)Object.Instantiate (Objeto ("Pista").GetComponent<Grid> ().reglas [indice]);
+		GameObject regla = Object.Instantiate (Objeto ("Pista").GetComponent<Grid> ().reglas [indice]);
 		regla.transform.position = lugar;
 		return regla;
 	}

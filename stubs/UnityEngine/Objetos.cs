@@ -25,9 +25,9 @@ namespace UnityEngine {
 			return !(a == b);
 		}
 
-		public static Object Instantiate (Object original) {
-			Transform t = ((GameObject)original).transform;
-			return Instantiate (original, t.position, t.rotation);
+		public static T Instantiate<T> (T original) where T : Object {
+			Transform t = (original as GameObject).transform;
+			return (T)Instantiate (original, t.position, t.rotation);
 		}
 
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) {
